@@ -87,19 +87,17 @@ public class BikeSelectionScript : MonoBehaviour
 				// and buy otherwise. Prices are 300, 700 and 1000 coins for bikes 1 to 3.
 				if(carselect == 1 && PlayerPrefs.GetInt ("coins") >=300 && PlayerPrefs.GetInt ("1") != 1) {
 				UnlockBike [carselect].SetActive (true);
-				} else if(PlayerPrefs.GetInt ("1") != 1) {
-					// This else branch does not check carselect, so it activates buy[carselect]
-					// for whichever bike is shown while bike 1 is unowned.
+				} else if(carselect == 1 && PlayerPrefs.GetInt ("1") != 1) {
 					buy[carselect].SetActive (true);
 				}
 				if(carselect == 2 && PlayerPrefs.GetInt ("coins") >=700 && PlayerPrefs.GetInt ("2") != 2) {
 				UnlockBike [carselect].SetActive (true);
-				} else if(PlayerPrefs.GetInt ("2") != 2) {
+				} else if(carselect == 2 && PlayerPrefs.GetInt ("2") != 2) {
 					buy[carselect].SetActive (true);
 				}
 				if(carselect == 3 && PlayerPrefs.GetInt ("coins") >=1000 && PlayerPrefs.GetInt ("3") != 3) {
 				UnlockBike [carselect].SetActive (true);
-				} else if(PlayerPrefs.GetInt ("3") != 3) {
+				} else if(carselect == 3 && PlayerPrefs.GetInt ("3") != 3) {
 					buy[carselect].SetActive (true);
 				}
 							
@@ -242,13 +240,14 @@ public class BikeSelectionScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A finished video adds 100 only to the field score, which is not written to PlayerPrefs here.
+	/// A finished video adds 100 coins straight to PlayerPrefs "coins"; skipped or failed videos
+	/// show the error panels.
 	/// </summary>
 	void HandleShowResult (ShowResult result)
 	{
 		switch (result) {
 		case ShowResult.Finished:
-			score = score+100; 
+			PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") + 100);
 			break;
 		case ShowResult.Skipped:
 			NetWorkError2.SetActive (true);
