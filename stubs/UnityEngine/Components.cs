@@ -31,7 +31,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public float speed = 1;
 	}
 
@@ -44,7 +43,7 @@ namespace UnityEngine
 
 		public void AddClip (AnimationClip clip, string newName)
 		{
-			states.Add (new AnimationState { name = newName });
+			states.Add (new AnimationState ());
 		}
 
 		public IEnumerator GetEnumerator ()

@@ -78,16 +78,20 @@ namespace UnityEngine
 		public void SendMessage (string methodName, object value)
 		{
 			var args = value == null ? new object [0] : new [] { value };
-			foreach (var script in components.FindAll (c => c is MonoBehaviour)) {
-				var method = Array.Find (script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
-					m => m.Name == methodName && m.GetParameters ().Length == args.Length);
-				if (method == null)
-					continue;
-				try {
-					method.Invoke (script, args);
-				} catch (TargetInvocationException e) {
-					Debug.LogError (e.InnerException.GetType ().Name + " in " + script.GetType ().Name + "." + methodName + ": " + e.InnerException.Message);
-				}
+			foreach (var script in components.FindAll (c => c is MonoBehaviour))
+				Call (script, methodName, args);
+		}
+
+		internal static void Call (Component script, string methodName, params object[] args)
+		{
+			var method = Array.Find (script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
+				m => m.Name == methodName && m.GetParameters ().Length == args.Length);
+			if (method == null)
+				return;
+			try {
+				method.Invoke (script, args);
+			} catch (TargetInvocationException e) {
+				Debug.LogError (e.InnerException.GetType ().Name + " in " + script.GetType ().Name + "." + methodName + ": " + e.InnerException.Message);
 			}
 		}
 	}

@@ -97,15 +97,15 @@ namespace UnityEngine
 				scenes [name] ();
 				Print ("scene " + name + " loaded");
 				foreach (var script in Scripts ())
-					script.gameObject.SendMessage ("Awake");
+					GameObject.Call (script, "Awake");
 			}
 			var scripts = Scripts ();
 			foreach (var script in scripts.Where (s => Runs (s) && !s.started)) {
 				script.started = true;
-				script.gameObject.SendMessage ("Start");
+				GameObject.Call (script, "Start");
 			}
 			foreach (var script in scripts.Where (Runs))
-				script.gameObject.SendMessage ("Update");
+				GameObject.Call (script, "Update");
 			foreach (var routine in routines.ToArray ()) {
 				if (!routine.owner.gameObject.activeSelf)
 					routines.Remove (routine);
@@ -113,7 +113,7 @@ namespace UnityEngine
 					routines.Remove (routine);
 			}
 			foreach (var script in scripts.Where (Runs))
-				script.gameObject.SendMessage ("LateUpdate");
+				GameObject.Call (script, "LateUpdate");
 		}
 
 		public static void Wait (double seconds)
