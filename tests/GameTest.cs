@@ -51,11 +51,6 @@ public abstract class GameTest : IDisposable
 			Player.Run (line);
 	}
 
-	protected static void Frame ()
-	{
-		PlayerLoop.Frame ();
-	}
-
 	protected static GameObject Find (string name)
 	{
 		return PlayerLoop.Find (name);

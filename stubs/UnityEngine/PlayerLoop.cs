@@ -87,7 +87,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Frame ()
 		{
-			time += frameTime * Time.timeScale;
+			time += Time.deltaTime;
 			frame++;
 			if (pending != null) {
 				var name = pending;
