@@ -27,7 +27,7 @@ public static class Player
 	/// click Script.Method: calls that public method, as a UI button's OnClick does;
 	/// wait SECONDS: runs frames for that long;
 	/// hit Script TAG: the physics touching that script's object with one tagged TAG;
-	/// show NAME: prints that object's state.
+	/// show NAME: prints that object's state, position and facing.
 	/// </summary>
 	public static void Run (string line)
 	{
@@ -56,7 +56,7 @@ public static class Player
 			script.gameObject.SendMessage ("OnCollisionEnter", new Collision (other));
 		} else if (command == "show" && words.Length == 2) {
 			var obj = PlayerLoop.Find (words [1]);
-			Console.WriteLine (obj == null ? "no object " + words [1] + " in this scene" : obj.name + (obj.activeSelf ? " on" : " off") + " at " + obj.transform.position);
+			Console.WriteLine (obj == null ? "no object " + words [1] + " in this scene" : obj.name + (obj.activeSelf ? " on" : " off") + " at " + obj.transform.position + " facing " + obj.transform.forward);
 		} else if (command != "") {
 			Console.WriteLine ("unknown command: " + line);
 		}

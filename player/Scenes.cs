@@ -24,7 +24,7 @@ public static class Scenes
 	{
 		PlayerLoop.scenes ["MainMenuBikeRide"] = () => Build (typeof (BikeMainMenu), typeof (BikeSelectionScript), typeof (LevelSelectionBike), typeof (CameraRotate), typeof (CylinderRotate), typeof (sample), typeof (EwnScript));
 		PlayerLoop.scenes ["Touch"] = () => Build (typeof (BikeSelected), typeof (BikeGameManager), typeof (BikeScript), typeof (CompleteScript), typeof (GamePlayScript));
-		PlayerLoop.scenes ["Car Selection"] = () => Build (typeof (BikeSelectionScript));
+		PlayerLoop.scenes ["Car Selection"] = () => Build (typeof (BikeSelectionScript), typeof (LevelSelectionBike));
 	}
 
 	static void Build (params Type[] scripts)
@@ -33,6 +33,8 @@ public static class Scenes
 		var markers = 0;
 		Func<string, GameObject> get = name => {
 			GameObject obj;
+			// BikeMainMenu hides as LevelSelectionButtons the level buttons that BikeSelectionScript shows.
+			name = name == "LevelSelectionButtons" ? "SelectionButtons" : name;
 			if (named.TryGetValue (name, out obj))
 				return obj;
 			obj = named [name] = new GameObject (name, !hidden.IsMatch (name));
@@ -57,6 +59,8 @@ public static class Scenes
 					field.SetValue (script, obj.GetComponent (field.FieldType) ?? obj.AddComponent (field.FieldType));
 				}
 			}
+			if (script is CameraRotate)
+				script.transform.position = ((CameraRotate) script).target.position + new Vector3 (0, 0, -10);
 			if (script is CylinderRotate)
 				((CylinderRotate) script).speed = 2;
 			if (script is sample) {

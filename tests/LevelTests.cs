@@ -57,7 +57,9 @@ public class LevelTests : GameTest
 		Load ("MainMenuBikeRide");
 		Run ("click LevelSelectionBike.Back", "wait 0.02");
 		Assert.Contains ("scene Car Selection loaded", Printed ());
-		Assert.Null (PlayerLoop.Script ("LevelSelectionBike"));
+		Run ("click BikeSelectionScript.NextPanel2", "wait 1.1", "click LevelSelectionBike.Level1", "wait 5.1");
+		Assert.Contains ("scene Touch loaded", Printed ());
+		Assert.Equal (At ("Level1position"), At ("Car1"));
 	}
 
 	[Theory]

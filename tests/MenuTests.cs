@@ -36,7 +36,11 @@ public class MenuTests : GameTest
 		Run ("wait 0.2");
 		Assert.True (On ("MainMenuButtons"));
 
-		Run ("click BikeMainMenu.LevelToBikes", "wait 0.9");
+		Run ("click BikeSelectionScript.NextPanel2", "wait 1.1");
+		Assert.True (On ("SelectionButtons"));
+		Run ("click BikeMainMenu.LevelToBikes");
+		Assert.False (On ("SelectionButtons"));
+		Run ("wait 0.9");
 		Assert.False (On ("BikeSelectionButtons"));
 		Run ("wait 0.2");
 		Assert.True (On ("BikeSelectionButtons"));

@@ -9,12 +9,12 @@ public class SceneryTests : GameTest
 	public void TheMenuCameraOrbitsItsTargetOnceIn36Seconds ()
 	{
 		Load ("MainMenuBikeRide");
-		Find ("target").transform.position = new Vector3 (0, 0, 5);
-		Find ("CameraRotate").transform.position = new Vector3 (10, 0, 5);
+		var start = At ("CameraRotate") - At ("target");
+		Assert.True (start.magnitude > 1);
 		Run ("wait 9");
-		Near (new Vector3 (0, 0, -5), At ("CameraRotate"));
+		Near (At ("target") + new Vector3 (start.z, start.y, -start.x), At ("CameraRotate"));
 		Run ("wait 27");
-		Near (new Vector3 (10, 0, 5), At ("CameraRotate"));
+		Near (At ("target") + start, At ("CameraRotate"));
 	}
 
 	[Fact]
