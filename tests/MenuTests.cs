@@ -22,28 +22,24 @@ public class MenuTests : GameTest
 	public void PanelsHideAtOnceAndShowTheNextAfterASecond ()
 	{
 		Load ("MainMenuBikeRide");
-		Run ("click BikeMainMenu.NextPanel");
-		Assert.False (On ("MainMenuButtons"));
-		Run ("wait 0.9");
-		Assert.False (On ("BikeSelectionButtons") || On ("FirstBike"));
-		Run ("wait 0.2");
-		Assert.True (On ("BikeSelectionButtons") && On ("FirstBike"));
-
-		Run ("click BikeMainMenu.BikesToMenu");
-		Assert.False (On ("BikeSelectionButtons"));
-		Run ("wait 0.9");
-		Assert.False (On ("MainMenuButtons"));
-		Run ("wait 0.2");
-		Assert.True (On ("MainMenuButtons"));
-
+		Transition ("BikeMainMenu.NextPanel", "MainMenuButtons", "BikeSelectionButtons", "FirstBike");
+		Transition ("BikeMainMenu.BikesToMenu", "BikeSelectionButtons", "MainMenuButtons");
 		Run ("click BikeSelectionScript.NextPanel2", "wait 1.1");
 		Assert.True (On ("SelectionButtons"));
-		Run ("click BikeMainMenu.LevelToBikes");
-		Assert.False (On ("SelectionButtons"));
+		Transition ("BikeMainMenu.LevelToBikes", "SelectionButtons", "BikeSelectionButtons");
+	}
+
+	/// <summary>
+	/// The click hides one group at once and shows the next a second later.
+	/// </summary>
+	void Transition (string click, string hides, params string[] shows)
+	{
+		Run ("click " + click);
+		Assert.False (On (hides));
 		Run ("wait 0.9");
-		Assert.False (On ("BikeSelectionButtons"));
+		Assert.DoesNotContain (shows, On);
 		Run ("wait 0.2");
-		Assert.True (On ("BikeSelectionButtons"));
+		Assert.All (shows, name => Assert.True (On (name)));
 	}
 
 	[Fact]
