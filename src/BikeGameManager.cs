@@ -48,6 +48,7 @@ public class BikeGameManager : MonoBehaviour {
 	private int								getLevel;
 
 	private bool video;
+	private ShowOptions admobOptions;
 
 	/// <summary>
 	/// Entry point for the game screen. It resets the ad flags, starts the ad networks, restores
@@ -65,6 +66,8 @@ public class BikeGameManager : MonoBehaviour {
 		// a run fails.
 		Heyzap.HZVideoAd.fetch ();
 		Heyzap.HZInterstitialAd.fetch ();
+		// A watched AdMob rewarded video reaches the result handler of the button that showed it.
+		Admob.Instance ().rewardedVideoEventHandler += onRewardedVideoEvent;
 
 	
 
@@ -278,8 +281,8 @@ public class BikeGameManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Result handler for the Unity Ads video started by RwardedVideoButton. A skip and a failure
-	/// open different error panels, and neither grants the continue.
+	/// Result handler for the Unity Ads or AdMob video started by RwardedVideoButton. A skip and a
+	/// failure open different error panels, and neither grants the continue.
 	/// </summary>
 	void HandleShowResult (ShowResult result)
 	{
@@ -302,9 +305,20 @@ public class BikeGameManager : MonoBehaviour {
 		}
 	}
 
+	void onRewardedVideoEvent (string eventName, string msg)
+	{
+		if (eventName == AdmobEvent.onRewarded)
+			admobOptions.resultCallback (ShowResult.Finished);
+	}
+
+	void OnDestroy ()
+	{
+		Admob.Instance ().rewardedVideoEventHandler -= onRewardedVideoEvent;
+	}
+
 	/// <summary>
-	/// Button handler that offers a rewarded video after a failed run. A finished Unity Ads video
-	/// sets the video flag, which Update turns into a restart at the level's checkpoint.
+	/// Button handler that offers a rewarded video after a failed run. A finished Unity Ads or AdMob
+	/// video sets the video flag, which Update turns into a restart at the level's checkpoint.
 	/// </summary>
 	public void RwardedVideoButton()
 	{
@@ -328,14 +342,14 @@ public class BikeGameManager : MonoBehaviour {
 		else if (Admob.Instance().isRewardedVideoReady())
 		{
 			
-			var options = new ShowOptions()
+			admobOptions = new ShowOptions()
 			{
 				resultCallback = HandleShowResult
 			};
 
-			// The AdMob rewarded video is shown without a result callback into this class. The
-			// next rewarded video is requested right after the show call so a later tap can find
-			// one ready.
+			// The AdMob rewarded video reports to onRewardedVideoEvent, which hands a watched one to
+			// these options. The next rewarded video is requested right after the show call so a
+			// later tap can find one ready.
 			Admob.Instance().showRewardedVideo();
 			// Loading right after showing keeps one AdMob rewarded video queued for the next
 			// failed run.
@@ -368,7 +382,7 @@ public class BikeGameManager : MonoBehaviour {
 		}
 
 		else if (Admob.Instance().isRewardedVideoReady()) {
-			var options = new ShowOptions() {
+			admobOptions = new ShowOptions() {
 				resultCallback = HandleShowResult1
 			};
 

@@ -157,7 +157,7 @@ public class BikeMainMenu : MonoBehaviour
 		}
 		ClickSOund.gameObject.GetComponent<AudioSource> ().Play ();
 		// WaitForSeconds runs on scaled time, so menu coroutines started while this panel is open
-		// stall until SettingBack sets timeScale back to 1.
+		// stall until SettingBack or BackSettings sets timeScale back to 1.
 		Time.timeScale = 0;
 		settingPanel.SetActive (true);
 	}
@@ -184,8 +184,7 @@ public class BikeMainMenu : MonoBehaviour
 		ClickSOund.gameObject.GetComponent<AudioSource> ().Play ();
 	}
 	/// <summary>
-	/// Unlike SettingBack, this leaves Time.timeScale unchanged, so the game stays paused if the
-	/// panel was opened through setting().
+	/// Like SettingBack, this sets Time.timeScale back to 1, which setting() set to 0.
 	/// </summary>
 	public void BackSettings()
 	{
@@ -194,6 +193,7 @@ public class BikeMainMenu : MonoBehaviour
 			Admob.Instance ().showBannerRelative (admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0, "defaultBanner");
 		}
 		ClickSOund.gameObject.GetComponent<AudioSource> ().Play ();
+		Time.timeScale = 1;
 		settingPanel.SetActive (false);
 	}
 

@@ -46,6 +46,7 @@ public class BikeSelectionScript : MonoBehaviour
 	int score;
 
 	bool Next,Previous;
+	ShowOptions admobOptions;
 	void Start () 
 	{
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
@@ -54,6 +55,8 @@ public class BikeSelectionScript : MonoBehaviour
 
 		HZVideoAd.fetch();
 		HZInterstitialAd.fetch();
+		// A watched AdMob rewarded video reaches the result handler of the button that showed it.
+		Admob.Instance ().rewardedVideoEventHandler += onRewardedVideoEvent;
 		carselect = 0;
 		foreach (GameObject car in cars) {
 			car.SetActive (false);
@@ -230,7 +233,7 @@ public class BikeSelectionScript : MonoBehaviour
 			var options = new ShowOptions { resultCallback = HandleShowResult };
 			Advertisement.Show ("rewardedVideoZone", options);
 		} else if (Admob.Instance ().isRewardedVideoReady ()) {
-			var options = new ShowOptions { resultCallback = HandleShowResult };
+			admobOptions = new ShowOptions { resultCallback = HandleShowResult };
 			Admob.Instance ().showRewardedVideo ();
 			Admob.Instance ().loadRewardedVideo ("YOUR_ADMOB_REWARDED_AD_UNIT_ID");
 		}
@@ -258,6 +261,17 @@ public class BikeSelectionScript : MonoBehaviour
 		}
 	}
 
+	void onRewardedVideoEvent (string eventName, string msg)
+	{
+		if (eventName == AdmobEvent.onRewarded)
+			admobOptions.resultCallback (ShowResult.Finished);
+	}
+
+	void OnDestroy ()
+	{
+		Admob.Instance ().rewardedVideoEventHandler -= onRewardedVideoEvent;
+	}
+
 	public void ShowRewardedAd1()
 	{
 		Admob.Instance ().removeBanner ("defaultBanner");
@@ -267,7 +281,7 @@ public class BikeSelectionScript : MonoBehaviour
 			var options = new ShowOptions { resultCallback = HandleShowResult1 };
 			Advertisement.Show("rewardedVideo", options);
 		}else if (Admob.Instance ().isRewardedVideoReady ()) {
-			var options = new ShowOptions { resultCallback = HandleShowResult1 };
+			admobOptions = new ShowOptions { resultCallback = HandleShowResult1 };
 			Admob.Instance ().showRewardedVideo ();
 			Admob.Instance ().loadRewardedVideo ("YOUR_ADMOB_REWARDED_AD_UNIT_ID");
 		} 

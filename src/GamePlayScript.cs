@@ -191,6 +191,7 @@ public class GamePlayScript : MonoBehaviour {
 		Admob.Instance ().removeBanner ("defaultBanner");
         LoadingPanel.SetActive(true);
 		AudioListener.volume = 1f;
+		Time.timeScale = 1;
 
         ClickSound.gameObject.GetComponent<AudioSource>().Play();
 

@@ -31,9 +31,12 @@ public abstract class GameTest : IDisposable
 		Environment.SetEnvironmentVariable ("ADS_OFFLINE", null);
 	}
 
-	protected static void Offline ()
+	/// <summary>
+	/// No network has an ad ready, or with "UnityAds" only Unity Ads has none.
+	/// </summary>
+	protected static void Offline (string networks = "1")
 	{
-		Environment.SetEnvironmentVariable ("ADS_OFFLINE", "1");
+		Environment.SetEnvironmentVariable ("ADS_OFFLINE", networks);
 	}
 
 	protected void Load (string scene)

@@ -43,7 +43,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void SettingsPauseAndOnlySettingBackResumes ()
+	public void SettingsPauseAndBothBackButtonsResume ()
 	{
 		Load ("MainMenuBikeRide");
 		Run ("click BikeMainMenu.setting");
@@ -55,7 +55,7 @@ public class MenuTests : GameTest
 
 		Run ("click BikeMainMenu.setting", "click BikeMainMenu.BackSettings");
 		Assert.False (On ("settingPanel"));
-		Assert.Equal (0, Time.timeScale);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]

@@ -36,12 +36,15 @@ public class RideTests : GameTest
 	}
 
 	[Theory]
-	[InlineData ("BikeGameManager.RwardedVideoButton")]
-	[InlineData ("BikeGameManager.ShowRewardedAd1")]
-	public void AFinishedVideoContinuesFromTheCheckpointOnce (string button)
+	[InlineData ("BikeGameManager.RwardedVideoButton", "")]
+	[InlineData ("BikeGameManager.ShowRewardedAd1", "")]
+	[InlineData ("BikeGameManager.RwardedVideoButton", "UnityAds")]
+	[InlineData ("BikeGameManager.ShowRewardedAd1", "UnityAds")]
+	public void AFinishedVideoContinuesFromTheCheckpointOnce (string button, string offline)
 	{
 		Ride (4);
 		Crash ();
+		Offline (offline);
 		Run ("click " + button);
 		Assert.Equal (At ("Level4position"), At ("Car1"));
 		Run ("wait 0.02");
@@ -127,7 +130,7 @@ public class RideTests : GameTest
 		Run ("wait 0.2");
 		Assert.True (On ("Level2"));
 
-		Run ("click GamePlayScript.MainMenu", "wait 4.9");
+		Run ("click GamePlayScript.Pause", "click GamePlayScript.MainMenu", "wait 4.9");
 		Assert.NotNull (PlayerLoop.Script ("GamePlayScript"));
 		Run ("wait 0.2");
 		Assert.NotNull (PlayerLoop.Script ("BikeMainMenu"));

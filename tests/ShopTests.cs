@@ -57,10 +57,13 @@ public class ShopTests : GameTest
 		Run ("click BikeSelectionScript.RwardedVideoButton", "wait 0.02");
 		Assert.Equal (160, PlayerPrefs.GetInt ("coins"));
 		Assert.Contains ("coins text 160", Printed ());
+		Offline ("UnityAds");
+		Run ("click BikeSelectionScript.RwardedVideoButton", "click BikeSelectionScript.ShowRewardedAd1");
+		Assert.Equal (310, PlayerPrefs.GetInt ("coins"));
 
 		Offline ();
 		Run ("click BikeSelectionScript.RwardedVideoButton", "click BikeSelectionScript.ShowRewardedAd1");
-		Assert.Equal (160, PlayerPrefs.GetInt ("coins"));
+		Assert.Equal (310, PlayerPrefs.GetInt ("coins"));
 		Assert.True (On ("NetWorkError"));
 		Run ("click BikeSelectionScript.NetworkErrorClose");
 		Assert.False (On ("NetWorkError"));

@@ -1,6 +1,6 @@
 // Stand-in for the AdMob plug-in (namespace admob): no ad service is reached. Banners,
 // interstitials and rewarded videos are lines on the text screen; an ad is ready unless
-// ADS_OFFLINE=1.
+// ADS_OFFLINE=1, and a rewarded video plays to the end and reports onRewarded.
 using UnityEngine;
 
 namespace admob
@@ -20,8 +20,20 @@ namespace admob
 		BOTTOM_RIGHT
 	}
 
+	public class AdmobEvent
+	{
+		public const string onRewarded = "onRewarded";
+	}
+
 	public class Admob
 	{
+		public delegate void AdmobEventHandler (string eventName, string msg);
+
+		/// <summary>
+		/// Told of each rewarded video's events, by name (AdmobEvent).
+		/// </summary>
+		public event AdmobEventHandler rewardedVideoEventHandler;
+
 		static Admob instance;
 		readonly System.Collections.Generic.HashSet<string> banners = new System.Collections.Generic.HashSet<string> ();
 
@@ -71,6 +83,8 @@ namespace admob
 		public void showRewardedVideo ()
 		{
 			PlayerLoop.Print ("AdMob rewarded video");
+			if (rewardedVideoEventHandler != null)
+				rewardedVideoEventHandler (AdmobEvent.onRewarded, "");
 		}
 
 		public void loadRewardedVideo (string adUnitId)

@@ -1,6 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): no ad service is reached. An ad is ready
-// unless ADS_OFFLINE=1; what is shown is a line on the text screen, and a video shown with a result
-// callback plays to the end and reports Finished.
+// unless ADS_OFFLINE is 1 or UnityAds; what is shown is a line on the text screen, and a video
+// shown with a result callback plays to the end and reports Finished.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -25,12 +25,12 @@ namespace UnityEngine.Advertisements
 
 		public static bool IsReady ()
 		{
-			return AdConnection.online;
+			return AdConnection.unityAds;
 		}
 
 		public static bool IsReady (string placementId)
 		{
-			return AdConnection.online;
+			return AdConnection.unityAds;
 		}
 
 		public static void Show ()

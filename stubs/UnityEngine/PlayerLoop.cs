@@ -1,6 +1,7 @@
 // Stand-in for the Unity player's loop (the host's part): the loaded scene's objects, the scenes
-// registered by name, scene loading, Awake, Start, Update, coroutines and LateUpdate, frames
-// simulated at 60 per second on scaled time, and the text screen that shows each visible change.
+// registered by name, scene loading, Awake, Start, Update, coroutines, LateUpdate and OnDestroy,
+// frames simulated at 60 per second on scaled time, and the text screen that shows each visible
+// change.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -82,7 +83,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: the pending scene load, Start once per new script, Update, the coroutines whose
+		/// One frame: the pending scene load (OnDestroy for the old scene's scripts), Start once per new script, Update, the coroutines whose
 		/// wait has ended (those of a hidden object stop), then LateUpdate.
 		/// </summary>
 		public static void Frame ()
@@ -92,6 +93,8 @@ namespace UnityEngine
 			if (pending != null) {
 				var name = pending;
 				pending = null;
+				foreach (var script in Scripts ())
+					GameObject.Call (script, "OnDestroy");
 				objects.Clear ();
 				routines.Clear ();
 				scenes [name] ();
