@@ -83,8 +83,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: the pending scene load (OnDestroy for the old scene's scripts), Start once per new script, Update, the coroutines whose
-		/// wait has ended (those of a hidden object stop), then LateUpdate.
+		/// One frame: the pending scene load (OnDestroy for the old scene's scripts), Start once per
+		/// new script, Update, the coroutines whose wait has ended (those of a hidden object stop),
+		/// then LateUpdate.
 		/// </summary>
 		public static void Frame ()
 		{
