@@ -67,7 +67,7 @@ public class BikeMainMenu : MonoBehaviour
 		// scene can show ads without relying on an earlier one.
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 
-		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 
 		HZVideoAd.fetch();
 		HZInterstitialAd.fetch();

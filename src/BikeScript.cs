@@ -43,7 +43,7 @@ public class BikeScript : MonoBehaviour
 		Adpa = true;
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 
-		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 
 		HZVideoAd.fetch();
 		HZInterstitialAd.fetch();

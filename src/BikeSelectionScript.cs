@@ -51,7 +51,7 @@ public class BikeSelectionScript : MonoBehaviour
 	{
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 
-		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 
 		HZVideoAd.fetch();
 		HZInterstitialAd.fetch();
