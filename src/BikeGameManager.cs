@@ -325,7 +325,7 @@ public class BikeGameManager : MonoBehaviour {
 		// The banner is removed before a full-screen video so it does not overlap the ad or the
 		// resumed run.
 		Admob.Instance().removeBanner("defaultBanner");
-		Debug.Log(Advertisement.IsReady(("rewardedVideoZone")));
+		Debug.Log(Advertisement.IsReady("rewardedVideoZone"));
 
 
 		// Unity Ads is preferred and AdMob is the fallback. When neither network has a video

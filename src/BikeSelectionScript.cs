@@ -40,7 +40,6 @@ public class BikeSelectionScript : MonoBehaviour
 	public Text coins;
 
 	int i;
-	int c;
 
 	public int carselect;
 	int score;
@@ -112,8 +111,7 @@ public class BikeSelectionScript : MonoBehaviour
 			
 		// Refreshed every frame, so any change to PlayerPrefs "coins" appears without an explicit
 		// UI update.
-		c = PlayerPrefs.GetInt ("coins");
-		coins.text = c.ToString ();
+		coins.text = PlayerPrefs.GetInt ("coins").ToString ();
 		}
 
 
