@@ -74,7 +74,7 @@ public class BikeScript : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Fail") {
 			
-			StartCoroutine (loding ());
+			StartCoroutine (wastedToWatchAd ());
 
 			StreamBike2.SetActive (true);
 			StreamBike.SetActive (true);
@@ -86,7 +86,7 @@ public class BikeScript : MonoBehaviour
 		}
 	}
 
-	IEnumerator loding()
+	IEnumerator wastedToWatchAd()
 	{
 		
 		// The stream effects and WastedPanel stay visible for two seconds before the watch-ad
