@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
-using SocialPlatforms;
+using UnityEngine.SocialPlatforms;
 using DG.Tweening;
 using UnityEngine.UI;
 using StartApp;

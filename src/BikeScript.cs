@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
-using SocialPlatforms;
+using UnityEngine.SocialPlatforms;
 using StartApp;
 using admob;
 using Heyzap;

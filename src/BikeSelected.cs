@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
-using SocialPlatforms;
+using UnityEngine.SocialPlatforms;
 using StartApp;
 using admob;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using SocialPlatforms;
+using UnityEngine.SocialPlatforms;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using StartApp;

@@ -1,6 +1,6 @@
-// Stand-ins for the namespaces SocialPlatforms and DG.Tweening (DOTween), which the game's scripts
-// import and use nothing from.
-namespace SocialPlatforms
+// Stand-ins for the namespaces UnityEngine.SocialPlatforms (Unity's social API) and DG.Tweening
+// (DOTween), which the game's scripts import and use nothing from.
+namespace UnityEngine.SocialPlatforms
 {
 }
 
